@@ -73,7 +73,7 @@ public class player_movement : MonoBehaviour {
         }
         if(count > boost_cooldown) {
             count = 0;
-            boost_on = true;
+            boost_on = false;
         }
     }
     public void Resume() {
