@@ -104,7 +104,7 @@ namespace UnityEngine {
 
     public struct Quaternion {
         public Vector3 eulerAngles;
-        public static Quaternion identity => new Quaternion();
+        public static Quaternion identity => default;
         public Quaternion normalized => this;
         public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
         // Turns about z, then x, then y.
@@ -126,7 +126,7 @@ namespace UnityEngine {
 
     public static class Physics {
         public static bool CheckSphere(Vector3 position, float radius, int layerMask = -1) =>
-            GameObject.scene.Any(o => o.activeSelf && (layerMask & 1 << o.layer) != 0 && o.transform.Gap(position, new Vector3()) <= radius);
+            GameObject.scene.Any(o => o.activeSelf && (layerMask & 1 << o.layer) != 0 && o.transform.Gap(position, default) <= radius);
     }
 
     public static class Time {

@@ -12,6 +12,7 @@ public class GameTests {
     }
     static void Play(params string[] lines) => lines.ToList().ForEach(Program.Do);
     static GameObject Find(string name) => GameObject.scene.First(o => o.name == name);
+    static bool Shown(string name) => Find(name).activeSelf;
     static GameObject[] All(string name) => GameObject.scene.Where(o => o.name == name).ToArray();
     static player_movement Plane => Find("plane").GetComponent<player_movement>();
     static string Scene => SceneManager.GetActiveScene().name;
@@ -20,11 +21,13 @@ public class GameTests {
 
     [Fact]
     public void MenuPanels() {
-        Start("click gotohelp");
-        Assert.True(Find("help").activeSelf);
+        Start();
+        Assert.False(Shown("help") || Shown("levels"));
+        Play("click gotohelp");
+        Assert.True(Shown("help"));
         Play("click exithelp", "click select_level");
-        Assert.False(Find("help").activeSelf);
-        Assert.True(Find("levels").activeSelf);
+        Assert.False(Shown("help"));
+        Assert.True(Shown("levels"));
     }
 
     [Theory]
@@ -75,13 +78,13 @@ public class GameTests {
     [Fact]
     public void PauseStopsEverythingUntilResume() {
         Start("click easy", "axis Mouse Y 20", "wait 5", "key Escape");
-        Assert.True(Find("pause").activeSelf);
+        Assert.True(Shown("pause"));
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
         var paused = GameObject.scene.Select(o => o.transform.position).ToList();
         Play("key Mouse0", "wait 5");
         Assert.Equal(paused, GameObject.scene.Select(o => o.transform.position));
         Play("click Resume");
-        Assert.False(Find("pause").activeSelf);
+        Assert.False(Shown("pause"));
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
         Assert.NotEqual(paused[0], Find("plane").transform.position);
     }
@@ -105,7 +108,7 @@ public class GameTests {
         Start("click easy", "wait 0.02");
         All("turret")[0].transform.position = Find("plane").transform.position + new Vector3(0, 0, 60);
         Play("wait 6");
-        Assert.True(Find("game over").activeSelf);
+        Assert.True(Shown("game over"));
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
         Play("wait 21");
         Assert.Empty(All("bullet"));
@@ -126,7 +129,7 @@ public class GameTests {
         var shot = Find("plane").GetComponent<fire_arm_movement>().bullet;
         foreach (var turret in All("turret")) Object.Instantiate(shot, turret.transform.position, Quaternion.identity);
         Play("wait 0.04");
-        Assert.False(Find("floor").activeSelf);
+        Assert.False(Shown("floor"));
         var tower = Find("tower").transform;
         Play("wait 3");
         Assert.InRange(tower.position.y, -9, -8.7);
