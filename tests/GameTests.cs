@@ -110,6 +110,8 @@ public class GameTests {
         Play("wait 6");
         Assert.True(Shown("game over"));
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
+        NoTurrets();
+        Assert.NotEmpty(All("bullet"));
         Play("wait 21");
         Assert.Empty(All("bullet"));
     }

@@ -25,7 +25,7 @@ public class spawn_bullets : MonoBehaviour {
             }
             else {
                 count = 0;
-                Instantiate(bullet, spawn.position, spawn.rotation.normalized, spawn);
+                Instantiate(bullet, spawn.position, spawn.rotation.normalized);
             }
         }
         
