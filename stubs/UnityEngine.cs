@@ -40,7 +40,6 @@ namespace UnityEngine {
             scene.Add(this);
         }
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
         public void SetActive(bool value) => activeSelf = value;
         public T AddComponent<T>() where T : Component, new() {
             var c = new T { gameObject = this };

@@ -8,10 +8,10 @@ public class help_button : MonoBehaviour {
         
     }
     public void gotohelp() {
-        help.gameObject.SetActive(true);
+        help.SetActive(true);
     }
     public void exithelp() {
-        help.gameObject.SetActive(false);
+        help.SetActive(false);
     }
 
     public void select_level() {
