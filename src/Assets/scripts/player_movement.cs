@@ -15,7 +15,7 @@ public class player_movement : MonoBehaviour {
     public float mouse_sens = 4f;
     public bool isalive = true;
     public bool isplaying = true;
-    private float mousex, mousey, mousez;
+    private float roll;
     public float mouse_x, mouse_y;
     public GameObject pause;
 
@@ -42,20 +42,18 @@ public class player_movement : MonoBehaviour {
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
         }
-        mousex = Input.GetAxisRaw("Mouse X");
-        mouse_x += mousex;
-        mousey = Input.GetAxisRaw("Mouse Y");
-        mouse_y -= mousey;
-        mousez -= Input.GetAxisRaw("Horizontal") * .5f;
-        mousez = Mathf.Clamp(mousez, -60, 60);
-        player.transform.rotation = Quaternion.Euler(mouse_y * mouse_sens, mouse_x * mouse_sens, mousez);
+        mouse_x += Input.GetAxisRaw("Mouse X");
+        mouse_y -= Input.GetAxisRaw("Mouse Y");
+        roll -= Input.GetAxisRaw("Horizontal") * .5f;
+        roll = Mathf.Clamp(roll, -60, 60);
+        player.transform.rotation = Quaternion.Euler(mouse_y * mouse_sens, mouse_x * mouse_sens, roll);
         velocity = player.transform.forward * speed;
         // Roll return to 0
-        if(mousez > 0 && !Input.GetButton("Horizontal")) {
-            mousez--;
+        if(roll > 0 && !Input.GetButton("Horizontal")) {
+            roll--;
         }
-        if (mousez < 0 && !Input.GetButton("Horizontal")) {
-            mousez++;
+        if (roll < 0 && !Input.GetButton("Horizontal")) {
+            roll++;
         }
 
     }
